@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Hyperverge_Upload;
 
 namespace Hyperverge_Upload_1
 {

@@ -143,7 +143,7 @@ namespace Hyperverge_Upload
             string responseStr = string.Empty;
             string responseXML = string.Empty;
 
-            string nurl = "https://apim.example/banca/ExecuteAPI";
+            string nurl = WebConfigurationManager.AppSettings["ExecuteAPI"];
             callReadAPI(nurl, NGOExecuteAPIBDO, ref responseXML);
 
 
