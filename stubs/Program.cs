@@ -67,7 +67,8 @@ app.MapPost("/omnidocs/ExecuteAPI", async (HttpRequest request) =>
     if (folder == null)
         return Refuse("NGOExecuteAPIBDO.inputData.NGOAddFolder_Input.Folder is missing");
     var folderIndex = Interlocked.Increment(ref nextFolderIndex).ToString();
-    folders[folderIndex] = ((string)folder["FolderName"], new ConcurrentDictionary<string, byte[]>());
+    var folderName = (string)folder["FolderName"];
+    folders[folderIndex] = (folderName, new ConcurrentDictionary<string, byte[]>());
     return Results.Json(new
     {
         NGOExecuteAPIResponseBDO = new
@@ -79,7 +80,7 @@ app.MapPost("/omnidocs/ExecuteAPI", async (HttpRequest request) =>
                 {
                     Status = "0",
                     Option = "NGOAddFolder",
-                    Folder = new { FolderIndex = folderIndex, FolderName = (string)folder["FolderName"], ParentFolderIndex = (string)folder["ParentFolderIndex"] }
+                    Folder = new { FolderIndex = folderIndex, FolderName = folderName, ParentFolderIndex = (string)folder["ParentFolderIndex"] }
                 }
             }
         }
