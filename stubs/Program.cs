@@ -2,6 +2,7 @@
 // so that HyperV_Upload runs and is tested on this machine. Folders and documents are kept in memory.
 using System.Collections.Concurrent;
 using System.Text;
+using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.WebUtilities;
@@ -60,14 +61,18 @@ app.MapPost("/aadhaar/mask", async (HttpRequest request) =>
     return Results.Json(answer);
 });
 
-// OmniDocs ExecuteAPI, NGOAddFolder: makes the folder and answers with its new index.
+// OmniDocs ExecuteAPI, NGOAddFolder: makes the folder and answers with its new index. A blank name is refused in plain text; a name already taken gets status -50 and no folder.
 app.MapPost("/omnidocs/ExecuteAPI", async (HttpRequest request) =>
 {
     var folder = (await JsonNode.ParseAsync(request.Body))?["NGOExecuteAPIBDO"]?["inputData"]?["NGOAddFolder_Input"]?["Folder"];
     if (folder == null)
         return Refuse("NGOExecuteAPIBDO.inputData.NGOAddFolder_Input.Folder is missing");
-    var folderIndex = Interlocked.Increment(ref nextFolderIndex).ToString();
     var folderName = (string)folder["FolderName"];
+    if (string.IsNullOrEmpty(folderName))
+        return Results.Text("FolderName is empty", statusCode: 400);
+    if (folders.Values.Any(existing => existing.Name == folderName))
+        return Results.Json(new { NGOExecuteAPIResponseBDO = new { statusCode = "0", outputData = new { NGOAddFolder_Output = new { Status = "-50", Option = "NGOAddFolder", Error = $"folder {folderName} already exists" } } } }, JsonSerializerOptions.Default);
+    var folderIndex = Interlocked.Increment(ref nextFolderIndex).ToString();
     folders[folderIndex] = (folderName, new ConcurrentDictionary<string, byte[]>());
     return Results.Json(new
     {
@@ -84,7 +89,7 @@ app.MapPost("/omnidocs/ExecuteAPI", async (HttpRequest request) =>
                 }
             }
         }
-    });
+    }, JsonSerializerOptions.Default);
 });
 
 // OmniDocs add document: keeps the file under a folder that ExecuteAPI made.

@@ -31,13 +31,13 @@ namespace HyperV_Upload.Tests
             checkPreMasked = "no"
         };
 
-        private static object OmniRequest(string byteArray, string policyNumber) => new
+        private static object OmniRequest(string fileName, string byteArray, string policyNumber) => new
         {
             UploadRequest = new[]
             {
                 new
                 {
-                    FileName = "policy.pdf",
+                    FileName = fileName,
                     ByteArray = byteArray,
                     DataClassParam = new[]
                     {
@@ -98,20 +98,41 @@ namespace HyperV_Upload.Tests
             Assert.Equal("maskStandardAadhaarOnly must be yes or no", (string)answer["error"]);
         }
 
-        [Fact]
-        public async Task OmniUploadZALDADOR_AddsTheDocumentToTheFolderOfThePolicyNumber()
+        [Theory]
+        [InlineData("policy.pdf", "POL123")]
+        [InlineData("Rao \"signed\" policy.pdf", "POL\"125\"")]
+        public async Task OmniUploadZALDADOR_AddsTheDocumentToTheFolderOfThePolicyNumber(string fileName, string policyNumber)
         {
-            var answer = JsonNode.Parse(await Post("OmniUploadZALDADOR", OmniRequest(Base64("%PDF-1.4 policy"), "POL123")));
+            var answer = JsonNode.Parse(await Post("OmniUploadZALDADOR", OmniRequest(fileName, Base64("%PDF-1.4 policy"), policyNumber)));
 
-            Assert.Equal("POL123", (string)answer["folderName"]);
-            Assert.Equal("policy.pdf", (string)answer["documentName"]);
+            Assert.Equal(policyNumber, (string)answer["folderName"]);
+            Assert.Equal(fileName, (string)answer["documentName"]);
             Assert.Equal(15, (int)answer["size"]);
+        }
+
+        [Fact]
+        public async Task OmniUploadZALDADOR_WithoutAPolicyNumber_ReturnsTheFolderRefusal()
+        {
+            var answer = await Post("OmniUploadZALDADOR", OmniRequest("policy.pdf", Base64("%PDF-1.4 policy"), ""));
+
+            Assert.Equal("FolderName is empty", answer);
+        }
+
+        [Fact]
+        public async Task OmniUploadZALDADOR_ForAPolicyWhoseFolderExists_ReturnsTheFolderStatus()
+        {
+            var request = OmniRequest("policy.pdf", Base64("%PDF-1.4 policy"), "POL126");
+            await Post("OmniUploadZALDADOR", request);
+
+            var answer = JsonNode.Parse(await Post("OmniUploadZALDADOR", request));
+
+            Assert.Equal("-50", (string)answer["NGOExecuteAPIResponseBDO"]["outputData"]["NGOAddFolder_Output"]["Status"]);
         }
 
         [Fact]
         public async Task OmniUploadZALDADOR_WithAFileNotInBase64_ReturnsTheErrorMessage()
         {
-            var answer = await Post("OmniUploadZALDADOR", OmniRequest("not base64!", "POL124"));
+            var answer = await Post("OmniUploadZALDADOR", OmniRequest("policy.pdf", "not base64!", "POL124"));
 
             Assert.Contains("Base-64", answer);
         }

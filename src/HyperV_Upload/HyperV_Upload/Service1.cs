@@ -134,22 +134,25 @@ namespace Hyperverge_Upload
                     polNum = item.Value;
                 }
             }
-            string nGOAddDocumentBDO1 = "{ \"NGOAddDocumentBDO\":{ \"cabinetName\":\"nguat\", \"folderIndex\":\"FolderIndexReplace\", \"documentName\":\""+ req.UploadRequest[0].FileName  +"\", \"createdByAppName\":\"PDF\", \"userDBId\":\"-286187932\", \"volumeId\":\"1\", \"NGOAddDocDataDefCriterionBDO\": { \"dataDefIndex\": \"2023\", \"dataDefName\": \"INSURANCEPOLICY\", \"NGOAddDocDataDefCriteriaDataBDO\": [ { \"indexName\": \"COMPANYNAME\", \"indexId\": \"2803\", \"indexType\": \"S\", \"indexValue\": \"BRITEVAN CYDATIX\" }, { \"indexName\": \"POLICYNUMBER\", \"indexId\": \"2804\", \"indexType\": \"S\", \"indexValue\": \"ReplacePolNum\" } ] } } }";
+            string nGOAddDocumentBDO1 = "{ \"NGOAddDocumentBDO\":{ \"cabinetName\":\"nguat\", \"folderIndex\":\"FolderIndexReplace\", \"documentName\":\""+ HttpUtility.JavaScriptStringEncode(req.UploadRequest[0].FileName)  +"\", \"createdByAppName\":\"PDF\", \"userDBId\":\"-286187932\", \"volumeId\":\"1\", \"NGOAddDocDataDefCriterionBDO\": { \"dataDefIndex\": \"2023\", \"dataDefName\": \"INSURANCEPOLICY\", \"NGOAddDocDataDefCriteriaDataBDO\": [ { \"indexName\": \"COMPANYNAME\", \"indexId\": \"2803\", \"indexType\": \"S\", \"indexValue\": \"BRITEVAN CYDATIX\" }, { \"indexName\": \"POLICYNUMBER\", \"indexId\": \"2804\", \"indexType\": \"S\", \"indexValue\": \"ReplacePolNum\" } ] } } }";
             string NGOExecuteAPIBDO = "{ \"NGOExecuteAPIBDO\": { \"inputData\": { \"NGOAddFolder_Input\": { \"Option\": \"NGOAddFolder\", \"CabinetName\": \"nguat\", \"UserDBId\": \"-286187932\", \"Folder\": { \"ParentFolderIndex\": \"10390116\", \"FolderName\": \"ReplacePolNum\" } } } } }";
 
-            NGOExecuteAPIBDO = NGOExecuteAPIBDO.Replace("ReplacePolNum", polNum);
-            nGOAddDocumentBDO1 = nGOAddDocumentBDO1.Replace("ReplacePolNum", polNum);
+            NGOExecuteAPIBDO = NGOExecuteAPIBDO.Replace("ReplacePolNum", HttpUtility.JavaScriptStringEncode(polNum));
+            nGOAddDocumentBDO1 = nGOAddDocumentBDO1.Replace("ReplacePolNum", HttpUtility.JavaScriptStringEncode(polNum));
 
             string responseStr = string.Empty;
             string responseXML = string.Empty;
 
             string nurl = WebConfigurationManager.AppSettings["ExecuteAPI"];
-            callReadAPI(nurl, NGOExecuteAPIBDO, ref responseXML);
+            if (!callReadAPI(nurl, NGOExecuteAPIBDO, ref responseXML))
+                return responseXML;
 
 
             addfolderres obj = new addfolderres();
             obj = new JavaScriptSerializer().Deserialize<addfolderres>(responseXML);
-            string fi = obj.NGOExecuteAPIResponseBDO.outputData.NGOAddFolder_Output.Folder.FolderIndex;
+            string fi = obj?.NGOExecuteAPIResponseBDO?.outputData?.NGOAddFolder_Output?.Folder?.FolderIndex;
+            if (fi == null)
+                return responseXML;
 
             nGOAddDocumentBDO1 = nGOAddDocumentBDO1.Replace("FolderIndexReplace", fi);
 
