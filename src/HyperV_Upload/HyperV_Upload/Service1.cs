@@ -131,14 +131,14 @@ namespace Hyperverge_Upload
             {
                 if (item.DocSearchParamId == "2")
                 {
-                    polNum = item.Value;
+                    polNum = HttpUtility.JavaScriptStringEncode(item.Value);
                 }
             }
             string nGOAddDocumentBDO1 = "{ \"NGOAddDocumentBDO\":{ \"cabinetName\":\"nguat\", \"folderIndex\":\"FolderIndexReplace\", \"documentName\":\""+ HttpUtility.JavaScriptStringEncode(req.UploadRequest[0].FileName)  +"\", \"createdByAppName\":\"PDF\", \"userDBId\":\"-286187932\", \"volumeId\":\"1\", \"NGOAddDocDataDefCriterionBDO\": { \"dataDefIndex\": \"2023\", \"dataDefName\": \"INSURANCEPOLICY\", \"NGOAddDocDataDefCriteriaDataBDO\": [ { \"indexName\": \"COMPANYNAME\", \"indexId\": \"2803\", \"indexType\": \"S\", \"indexValue\": \"BRITEVAN CYDATIX\" }, { \"indexName\": \"POLICYNUMBER\", \"indexId\": \"2804\", \"indexType\": \"S\", \"indexValue\": \"ReplacePolNum\" } ] } } }";
             string NGOExecuteAPIBDO = "{ \"NGOExecuteAPIBDO\": { \"inputData\": { \"NGOAddFolder_Input\": { \"Option\": \"NGOAddFolder\", \"CabinetName\": \"nguat\", \"UserDBId\": \"-286187932\", \"Folder\": { \"ParentFolderIndex\": \"10390116\", \"FolderName\": \"ReplacePolNum\" } } } } }";
 
-            NGOExecuteAPIBDO = NGOExecuteAPIBDO.Replace("ReplacePolNum", HttpUtility.JavaScriptStringEncode(polNum));
-            nGOAddDocumentBDO1 = nGOAddDocumentBDO1.Replace("ReplacePolNum", HttpUtility.JavaScriptStringEncode(polNum));
+            NGOExecuteAPIBDO = NGOExecuteAPIBDO.Replace("ReplacePolNum", polNum);
+            nGOAddDocumentBDO1 = nGOAddDocumentBDO1.Replace("ReplacePolNum", polNum);
 
             string responseStr = string.Empty;
             string responseXML = string.Empty;
