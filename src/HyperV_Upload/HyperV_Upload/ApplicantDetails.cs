@@ -76,8 +76,4 @@ namespace Hyperverge_Upload
     public class Sender
     {
     }
-
-    public class IndividualReqStructure
-    {
-    }
 }

@@ -1,6 +1,4 @@
-using Common;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
@@ -20,17 +18,10 @@ namespace Hyperverge_Upload
     {
         public string GetDataAsync(ReqStruct req)
         {
-            string reqObj = Newtonsoft.Json.JsonConvert.SerializeObject(req);
             string url = WebConfigurationManager.AppSettings["url"];
             string appId = WebConfigurationManager.AppSettings["appId"];
             string appKey = WebConfigurationManager.AppSettings["appKey"];
             string transactionId = WebConfigurationManager.AppSettings["transactionId"];
-            Hashtable resRecord = new Hashtable();
-            DAL objDAL = new DAL();
-
-            ReqStruct requestDao = new ReqStruct();
-
-            IndividualReqStructure reqStructure = new IndividualReqStructure();
 
             string metadata = Newtonsoft.Json.JsonConvert.SerializeObject(req.applicantDetails);
 
@@ -74,17 +65,10 @@ namespace Hyperverge_Upload
 
         public string MaskAdhaar(MaskadhaarReq req)
         {
-            string reqObj = Newtonsoft.Json.JsonConvert.SerializeObject(req);
             string url = WebConfigurationManager.AppSettings["MaskAdhaarURL"];
             string appId = WebConfigurationManager.AppSettings["appId"];
             string appKey = WebConfigurationManager.AppSettings["appKey"];
             string transactionId = WebConfigurationManager.AppSettings["transactionId"];
-            Hashtable resRecord = new Hashtable();
-            DAL objDAL = new DAL();
-
-            ReqStruct requestDao = new ReqStruct();
-
-            IndividualReqStructure reqStructure = new IndividualReqStructure();
 
             string responseStr = string.Empty;
 
@@ -121,11 +105,7 @@ namespace Hyperverge_Upload
         }
         public string OmniUploadZALDADOR(UploadRequestZALDADOR req)
         {
-            string reqObj = Newtonsoft.Json.JsonConvert.SerializeObject(req);
             string url = WebConfigurationManager.AppSettings["addDocuemnt"];
-            Hashtable resRecord = new Hashtable();
-            DAL objDAL = new DAL();
-            ReqStruct requestDao = new ReqStruct();
             string polNum = string.Empty;
             foreach (DataClassParam item in req.UploadRequest[0].DataClassParam)
             {
@@ -155,8 +135,6 @@ namespace Hyperverge_Upload
                 return responseXML;
 
             nGOAddDocumentBDO1 = nGOAddDocumentBDO1.Replace("FolderIndexReplace", fi);
-
-            IndividualReqStructure reqStructure = new IndividualReqStructure();
 
             using (var client = new HttpClient())
             {
