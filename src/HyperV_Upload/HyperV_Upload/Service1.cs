@@ -128,8 +128,7 @@ namespace Hyperverge_Upload
                 return responseXML;
 
 
-            addfolderres obj = new addfolderres();
-            obj = new JavaScriptSerializer().Deserialize<addfolderres>(responseXML);
+            addfolderres obj = new JavaScriptSerializer().Deserialize<addfolderres>(responseXML);
             string fi = obj?.NGOExecuteAPIResponseBDO?.outputData?.NGOAddFolder_Output?.Folder?.FolderIndex;
             if (fi == null)
                 return responseXML;
@@ -173,7 +172,6 @@ namespace Hyperverge_Upload
             {
                 HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(url);
                 httpRequest.Method = "POST";
-                HttpClient client = new HttpClient();
 
                 httpRequest.ContentType = "application/json";
                 httpRequest.ProtocolVersion = System.Net.HttpVersion.Version11;
@@ -181,8 +179,7 @@ namespace Hyperverge_Upload
                 httpRequest.Proxy = null;
                 httpRequest.UserAgent = "PostmanRuntime/7.36.0";
 
-                string text = (string)requestXML;
-                Byte[] _ByteData = System.Text.Encoding.UTF8.GetBytes(text);
+                Byte[] _ByteData = System.Text.Encoding.UTF8.GetBytes(requestXML);
                 httpRequest.ContentLength = _ByteData.Length;
 
                 using (var stream = httpRequest.GetRequestStream())
@@ -194,8 +191,7 @@ namespace Hyperverge_Upload
                 {
                     HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse();
                     var streamReader = new StreamReader(response.GetResponseStream());
-                    dynamic result = streamReader.ReadToEnd();
-                    responseXML = (string)result;
+                    responseXML = streamReader.ReadToEnd();
                     return true;
 
                 }
@@ -207,8 +203,7 @@ namespace Hyperverge_Upload
                     {
                         using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                         {
-                            dynamic result = reader.ReadToEnd();
-                            responseXML = (string)result;
+                            responseXML = reader.ReadToEnd();
                         }
                     }
                     else
@@ -226,7 +221,7 @@ namespace Hyperverge_Upload
             {
                 responseXML = ex.Message;
                 return false;
-            };
+            }
         }
     }
 }
