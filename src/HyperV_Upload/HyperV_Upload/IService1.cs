@@ -10,7 +10,7 @@ namespace Hyperverge_Upload
         [OperationContract]
         [WebInvoke(UriTemplate = "/UploadBulk", RequestFormat = WebMessageFormat.Json,
                ResponseFormat = WebMessageFormat.Json, Method = "POST")]
-        string GetDataAsync(ReqStruct value);
+        string UploadBulk(ReqStruct value);
 
         [OperationContract]
         [WebInvoke(UriTemplate = "/MaskAadhaar", RequestFormat = WebMessageFormat.Json,

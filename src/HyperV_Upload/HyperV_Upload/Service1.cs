@@ -16,7 +16,7 @@ namespace Hyperverge_Upload
 {
     public class Service1 : IService1
     {
-        public string GetDataAsync(ReqStruct req)
+        public string UploadBulk(ReqStruct req)
         {
             string url = WebConfigurationManager.AppSettings["url"];
             string appId = WebConfigurationManager.AppSettings["appId"];
