@@ -114,26 +114,26 @@ namespace Hyperverge_Upload
                     polNum = HttpUtility.JavaScriptStringEncode(item.Value);
                 }
             }
-            string nGOAddDocumentBDO1 = "{ \"NGOAddDocumentBDO\":{ \"cabinetName\":\"nguat\", \"folderIndex\":\"FolderIndexReplace\", \"documentName\":\""+ HttpUtility.JavaScriptStringEncode(req.UploadRequest[0].FileName)  +"\", \"createdByAppName\":\"PDF\", \"userDBId\":\"-286187932\", \"volumeId\":\"1\", \"NGOAddDocDataDefCriterionBDO\": { \"dataDefIndex\": \"2023\", \"dataDefName\": \"INSURANCEPOLICY\", \"NGOAddDocDataDefCriteriaDataBDO\": [ { \"indexName\": \"COMPANYNAME\", \"indexId\": \"2803\", \"indexType\": \"S\", \"indexValue\": \"BRITEVAN CYDATIX\" }, { \"indexName\": \"POLICYNUMBER\", \"indexId\": \"2804\", \"indexType\": \"S\", \"indexValue\": \"ReplacePolNum\" } ] } } }";
+            string NGOAddDocumentBDO = "{ \"NGOAddDocumentBDO\":{ \"cabinetName\":\"nguat\", \"folderIndex\":\"FolderIndexReplace\", \"documentName\":\""+ HttpUtility.JavaScriptStringEncode(req.UploadRequest[0].FileName)  +"\", \"createdByAppName\":\"PDF\", \"userDBId\":\"-286187932\", \"volumeId\":\"1\", \"NGOAddDocDataDefCriterionBDO\": { \"dataDefIndex\": \"2023\", \"dataDefName\": \"INSURANCEPOLICY\", \"NGOAddDocDataDefCriteriaDataBDO\": [ { \"indexName\": \"COMPANYNAME\", \"indexId\": \"2803\", \"indexType\": \"S\", \"indexValue\": \"BRITEVAN CYDATIX\" }, { \"indexName\": \"POLICYNUMBER\", \"indexId\": \"2804\", \"indexType\": \"S\", \"indexValue\": \"ReplacePolNum\" } ] } } }";
             string NGOExecuteAPIBDO = "{ \"NGOExecuteAPIBDO\": { \"inputData\": { \"NGOAddFolder_Input\": { \"Option\": \"NGOAddFolder\", \"CabinetName\": \"nguat\", \"UserDBId\": \"-286187932\", \"Folder\": { \"ParentFolderIndex\": \"10390116\", \"FolderName\": \"ReplacePolNum\" } } } } }";
 
             NGOExecuteAPIBDO = NGOExecuteAPIBDO.Replace("ReplacePolNum", polNum);
-            nGOAddDocumentBDO1 = nGOAddDocumentBDO1.Replace("ReplacePolNum", polNum);
+            NGOAddDocumentBDO = NGOAddDocumentBDO.Replace("ReplacePolNum", polNum);
 
             string responseStr = string.Empty;
             string responseXML = string.Empty;
 
-            string nurl = WebConfigurationManager.AppSettings["ExecuteAPI"];
-            if (!callReadAPI(nurl, NGOExecuteAPIBDO, ref responseXML))
+            string executeAPIUrl = WebConfigurationManager.AppSettings["ExecuteAPI"];
+            if (!callReadAPI(executeAPIUrl, NGOExecuteAPIBDO, ref responseXML))
                 return responseXML;
 
 
             addfolderres obj = new JavaScriptSerializer().Deserialize<addfolderres>(responseXML);
-            string fi = obj?.NGOExecuteAPIResponseBDO?.outputData?.NGOAddFolder_Output?.Folder?.FolderIndex;
-            if (fi == null)
+            string folderIndex = obj?.NGOExecuteAPIResponseBDO?.outputData?.NGOAddFolder_Output?.Folder?.FolderIndex;
+            if (folderIndex == null)
                 return responseXML;
 
-            nGOAddDocumentBDO1 = nGOAddDocumentBDO1.Replace("FolderIndexReplace", fi);
+            NGOAddDocumentBDO = NGOAddDocumentBDO.Replace("FolderIndexReplace", folderIndex);
 
             using (var client = new HttpClient())
             {
@@ -142,7 +142,7 @@ namespace Hyperverge_Upload
                     try
                     {
                         formData.Add(new ByteArrayContent(Convert.FromBase64String(req.UploadRequest[0].ByteArray)), "file");
-                        formData.Add(new StringContent(nGOAddDocumentBDO1), "NGOAddDocumentBDO");
+                        formData.Add(new StringContent(NGOAddDocumentBDO), "NGOAddDocumentBDO");
 
                         HttpResponseMessage response = client.PostAsync(url, formData).Result;
 
