@@ -121,17 +121,17 @@ namespace Hyperverge_Upload
             NGOAddDocumentBDO = NGOAddDocumentBDO.Replace("ReplacePolNum", polNum);
 
             string responseStr = string.Empty;
-            string responseXML = string.Empty;
+            string responseJSON = string.Empty;
 
             string executeAPIUrl = WebConfigurationManager.AppSettings["ExecuteAPI"];
-            if (!callReadAPI(executeAPIUrl, NGOExecuteAPIBDO, ref responseXML))
-                return responseXML;
+            if (!callReadAPI(executeAPIUrl, NGOExecuteAPIBDO, ref responseJSON))
+                return responseJSON;
 
 
-            addfolderres obj = new JavaScriptSerializer().Deserialize<addfolderres>(responseXML);
+            addfolderres obj = new JavaScriptSerializer().Deserialize<addfolderres>(responseJSON);
             string folderIndex = obj?.NGOExecuteAPIResponseBDO?.outputData?.NGOAddFolder_Output?.Folder?.FolderIndex;
             if (folderIndex == null)
-                return responseXML;
+                return responseJSON;
 
             NGOAddDocumentBDO = NGOAddDocumentBDO.Replace("FolderIndexReplace", folderIndex);
 
@@ -166,7 +166,7 @@ namespace Hyperverge_Upload
 
             }
         }
-        public bool callReadAPI(string url, string requestXML, ref string responseXML)
+        public bool callReadAPI(string url, string requestJSON, ref string responseJSON)
         {
             try
             {
@@ -179,7 +179,7 @@ namespace Hyperverge_Upload
                 httpRequest.Proxy = null;
                 httpRequest.UserAgent = "PostmanRuntime/7.36.0";
 
-                Byte[] _ByteData = System.Text.Encoding.UTF8.GetBytes(requestXML);
+                Byte[] _ByteData = System.Text.Encoding.UTF8.GetBytes(requestJSON);
                 httpRequest.ContentLength = _ByteData.Length;
 
                 using (var stream = httpRequest.GetRequestStream())
@@ -191,7 +191,7 @@ namespace Hyperverge_Upload
                 {
                     HttpWebResponse response = (HttpWebResponse)httpRequest.GetResponse();
                     var streamReader = new StreamReader(response.GetResponseStream());
-                    responseXML = streamReader.ReadToEnd();
+                    responseJSON = streamReader.ReadToEnd();
                     return true;
 
                 }
@@ -203,12 +203,12 @@ namespace Hyperverge_Upload
                     {
                         using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                         {
-                            responseXML = reader.ReadToEnd();
+                            responseJSON = reader.ReadToEnd();
                         }
                     }
                     else
                     {
-                        responseXML = ex.Message;
+                        responseJSON = ex.Message;
                     }
                     return false;
                 }
@@ -219,7 +219,7 @@ namespace Hyperverge_Upload
             }
             catch (Exception ex)
             {
-                responseXML = ex.Message;
+                responseJSON = ex.Message;
                 return false;
             }
         }
