@@ -71,25 +71,19 @@ app.MapPost("/omnidocs/ExecuteAPI", async (HttpRequest request) =>
     if (string.IsNullOrEmpty(folderName))
         return Results.Text("FolderName is empty", statusCode: 400);
     if (folders.Values.Any(existing => existing.Name == folderName))
-        return Results.Json(new { NGOExecuteAPIResponseBDO = new { statusCode = "0", outputData = new { NGOAddFolder_Output = new { Status = "-50", Option = "NGOAddFolder", Error = $"folder {folderName} already exists" } } } }, JsonSerializerOptions.Default);
+        return AddFolderAnswer(new { Status = "-50", Option = "NGOAddFolder", Error = $"folder {folderName} already exists" });
     var folderIndex = Interlocked.Increment(ref nextFolderIndex).ToString();
     folders[folderIndex] = (folderName, new ConcurrentDictionary<string, byte[]>());
-    return Results.Json(new
+    return AddFolderAnswer(new
     {
-        NGOExecuteAPIResponseBDO = new
-        {
-            statusCode = "0",
-            outputData = new
-            {
-                NGOAddFolder_Output = new
-                {
-                    Status = "0",
-                    Option = "NGOAddFolder",
-                    Folder = new { FolderIndex = folderIndex, FolderName = folderName, ParentFolderIndex = (string)folder["ParentFolderIndex"] }
-                }
-            }
-        }
-    }, JsonSerializerOptions.Default);
+        Status = "0",
+        Option = "NGOAddFolder",
+        Folder = new { FolderIndex = folderIndex, FolderName = folderName, ParentFolderIndex = (string)folder["ParentFolderIndex"] }
+    });
+
+    // ExecuteAPI's answer around an NGOAddFolder_Output, in OmniDocs's own property names.
+    static IResult AddFolderAnswer(object output) =>
+        Results.Json(new { NGOExecuteAPIResponseBDO = new { statusCode = "0", outputData = new { NGOAddFolder_Output = output } } }, JsonSerializerOptions.Default);
 });
 
 // OmniDocs add document: keeps the file under a folder that ExecuteAPI made.
